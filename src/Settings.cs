@@ -1,0 +1,62 @@
+using System.IO;
+
+using Newtonsoft.Json;
+
+namespace TelvaLio
+{
+    public class Settings
+    {
+        public string BrowserPath { get; set; }
+
+    }
+
+    public static class SettingsUtil
+    {
+        /// <summary>
+        /// A saved path is used only if it is non-empty and the file still exists; otherwise the
+        /// system default browser is returned.
+        /// </summary>
+        public static string GetBrowserExePath()
+        {
+            var settings = ReadSettings();
+
+            var savedPath = settings.BrowserPath;
+
+            if (!string.IsNullOrEmpty(savedPath))
+            {
+                if (File.Exists(savedPath))
+                {
+                    return savedPath;
+                }
+            }
+
+            return BelmeniaReference.Browser.GetDefaultBrowserExePath();
+        }
+
+        /// <summary>
+        /// Returns a new empty Settings when no file exists; a file whose content deserializes to
+        /// null yields null here.
+        /// </summary>
+        public static Settings ReadSettings()
+        {
+            var settings = new Settings();
+
+            if (File.Exists(Define.SettingsFilePath))
+            {
+                var json = File.ReadAllText(Define.SettingsFilePath);
+                settings = JsonConvert.DeserializeObject<Settings>(json);
+            }
+            return settings;
+        }
+
+        /// <summary>
+        /// Overwrites the whole settings file with the serialized object each time.
+        /// </summary>
+        public static void SaveSettings(Settings prmSettings)
+        {
+            var json = JsonConvert.SerializeObject(prmSettings);
+
+            File.WriteAllText(Define.SettingsFilePath, json);
+        }
+    }
+}
