@@ -104,6 +104,11 @@ namespace TelvaLio {
         public const string TagTeamName = "<TeamName>";
 
         /// <summary>
+        /// <ErrorList>
+        /// </summary>
+        public const string TagErrorList = "<ErrorList>";
+
+        /// <summary>
         /// <TokusyuNumber>
         /// </summary>
         public const string TagTokusyuNumber = "<TokusyuNumber>";

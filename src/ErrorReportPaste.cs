@@ -459,7 +459,7 @@ namespace TelvaLio
                     MessageBox.Show("URLが未設定です", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                string exePath = BelmeniaReference.Browser.GetDefaultBrowserExePath();
+                string exePath = SettingsUtil.GetBrowserExePath();
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
 
@@ -490,7 +490,6 @@ namespace TelvaLio
         {
             try
             {
-                // Unlike the SmiJumpToBelmenia entry, the browser path comes from SettingsUtil.
                 string exePath = SettingsUtil.GetBrowserExePath();
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();

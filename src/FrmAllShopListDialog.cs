@@ -525,6 +525,9 @@ namespace TelvaLio
             string belmeniaId = DgvShopList.Rows[rowIndex].Cells["BelmeniaId"].Value.ToString();
             string belmeniaPass = DgvShopList.Rows[rowIndex].Cells["BelmeniaPass"].Value.ToString();
 
+            FrmConfirmIdPassDialog f = new FrmConfirmIdPassDialog(belmeniaId, belmeniaPass);
+            f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void SmiJumpToGurunavi_Click(object sender, EventArgs e)
@@ -547,6 +550,9 @@ namespace TelvaLio
             string gLoginID = DgvShopList.Rows[rowIndex].Cells["LoginId"].Value.ToString();
             string gLoginPass = DgvShopList.Rows[rowIndex].Cells["LoginPass"].Value.ToString();
 
+            FrmConfirmIdPassDialog f = new FrmConfirmIdPassDialog(gLoginID, gLoginPass);
+            f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void SmiJumpToTabelog_Click(object sender, EventArgs e)
@@ -569,6 +575,9 @@ namespace TelvaLio
             string tLoginID = DgvShopList.Rows[rowIndex].Cells["LoginIdTabelog"].Value.ToString();
             string tLoginPass = DgvShopList.Rows[rowIndex].Cells["LoginPassTabelog"].Value.ToString();
 
+            FrmConfirmIdPassDialog f = new FrmConfirmIdPassDialog(tLoginID, tLoginPass);
+            f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void SmiJumpToHotPepper_Click(object sender, EventArgs e)
@@ -591,6 +600,9 @@ namespace TelvaLio
             string hLoginID = DgvShopList.Rows[rowIndex].Cells["LoginIdHotpepper"].Value.ToString();
             string hLoginPass = DgvShopList.Rows[rowIndex].Cells["LoginPassHotpepper"].Value.ToString();
 
+            FrmConfirmIdPassDialog f = new FrmConfirmIdPassDialog(hLoginID, hLoginPass);
+            f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void SmiJumpToHitosara_Click(object sender, EventArgs e)
@@ -613,6 +625,9 @@ namespace TelvaLio
             string iLoginID = DgvShopList.Rows[rowIndex].Cells["LoginIdHitosara"].Value.ToString();
             string iLoginPass = DgvShopList.Rows[rowIndex].Cells["LoginPassHitosara"].Value.ToString();
 
+            FrmConfirmIdPassDialog f = new FrmConfirmIdPassDialog(iLoginID, iLoginPass);
+            f.ShowDialog(this);
+            f.Dispose();
         }
 
         #region ★調査機能

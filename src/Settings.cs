@@ -8,6 +8,16 @@ namespace TelvaLio
     {
         public string BrowserPath { get; set; }
 
+        /// <summary>
+        /// メール雛形フォルダ（設定時は Define.MailBaseFolderPath を置き換える）
+        /// </summary>
+        public string MailBaseFolderPath { get; set; }
+
+        /// <summary>
+        /// ログ保存先フォルダ（設定時は Define.LogsPath を置き換える）
+        /// </summary>
+        public string LogsPath { get; set; }
+
     }
 
     public static class SettingsUtil
@@ -47,6 +57,27 @@ namespace TelvaLio
                 settings = JsonConvert.DeserializeObject<Settings>(json);
             }
             return settings;
+        }
+
+        /// <summary>
+        /// A folder that is set replaces the Define field and the paths that Define built from it.
+        /// </summary>
+        public static void ApplySettings()
+        {
+            var settings = ReadSettings();
+
+            if (!string.IsNullOrEmpty(settings.MailBaseFolderPath))
+            {
+                Define.MailBaseFolderPath = settings.MailBaseFolderPath;
+                Define.ErrorBaseFilePath = Define.MailBaseFolderPath + @"\" + Define.ErrorBaseFileName;
+                Define.FollowMailBaseFilePath = Define.MailBaseFolderPath + @"\" + Define.FollowMailBaseFileName;
+                Define.IdMailBaseFilePath = Define.MailBaseFolderPath + @"\" + Define.IdMailBaseFileName;
+            }
+
+            if (!string.IsNullOrEmpty(settings.LogsPath))
+            {
+                Define.LogsPath = settings.LogsPath;
+            }
         }
 
         /// <summary>
