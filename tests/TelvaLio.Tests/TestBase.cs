@@ -47,6 +47,7 @@ namespace TelvaLio.Tests
             {
                 form.Dispose();
             }
+            Directory.Delete(LogsDir, true);
         }
 
         private static string FindRoot()
