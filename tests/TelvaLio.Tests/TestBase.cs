@@ -118,9 +118,10 @@ namespace TelvaLio.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (form.Visible && seen.Add(form) && prmOnForm(form))
+                        // Posted, not run in the tick, so that a dialog it opens gets a tick too.
+                        if (form.Visible && seen.Add(form))
                         {
-                            form.Close();
+                            form.BeginInvoke((Action)(() => { if (prmOnForm(form)) form.Close(); }));
                         }
                     }
                 };
