@@ -61,6 +61,7 @@ namespace TelvaLio
             this.DgvShopList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
             this.DgvShopList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.DgvShopList.ContextMenuStrip = this.CmsRightClick;
             this.DgvShopList.Location = new System.Drawing.Point(12, 69);
             this.DgvShopList.MultiSelect = false;
             this.DgvShopList.Name = "DgvShopList";

@@ -79,7 +79,7 @@ namespace TelvaLio.Tests
             SettingsUtil.SaveSettings(settings);
             FrmAllShopListDialog dialog = OpenAllShops("");
             DataGridView grid = Find<DataGridView>(dialog, "DgvShopList");
-            var menu = Field<ContextMenuStrip>(dialog, "CmsRightClick");
+            ContextMenuStrip menu = grid.ContextMenuStrip;
 
             Raise(menu, "OnOpening", new CancelEventArgs());
             Assert.Equal(new[] { "更新革命管理画面", "ぐるなび管理画面", "食べログ管理画面" },

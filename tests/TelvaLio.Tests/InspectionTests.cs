@@ -72,14 +72,14 @@ namespace TelvaLio.Tests
             FrmMain main = StartMain();
             Find<Button>(main, "BtnAllShopList").PerformClick();
             FrmAllShopListDialog dialog = Application.OpenForms.OfType<FrmAllShopListDialog>().Single();
-            Raise(Field<ContextMenuStrip>(dialog, "CmsRightClick"), "OnOpening", new CancelEventArgs());
+            Raise(Find<DataGridView>(dialog, "DgvShopList").ContextMenuStrip, "OnOpening", new CancelEventArgs());
             Assert.False(Field<ToolStripMenuItem>(dialog, "SmiGetLog").Available);
             dialog.Close();
 
             File.WriteAllText(adminFile, "");
             Find<Button>(main, "BtnAllShopList").PerformClick();
             dialog = Application.OpenForms.OfType<FrmAllShopListDialog>().Single();
-            Raise(Field<ContextMenuStrip>(dialog, "CmsRightClick"), "OnOpening", new CancelEventArgs());
+            Raise(Find<DataGridView>(dialog, "DgvShopList").ContextMenuStrip, "OnOpening", new CancelEventArgs());
             ToolStripMenuItem getLog = Field<ToolStripMenuItem>(dialog, "SmiGetLog");
             Assert.True(getLog.Available);
             getLog.PerformClick();
