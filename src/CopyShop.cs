@@ -72,8 +72,9 @@ namespace TelvaLio
                 if (iId > 0)
                 {
                     ShopMasterEntity Entity = PhpAccess.SelectShopMaster(iId);
-                    // An empty BelmeniaID is treated as no shop found for this ID.
-                    if (!string.IsNullOrEmpty(Entity.BelmeniaID))
+                    // An empty BelmeniaID is treated as no shop found for this ID. The source shop
+                    // itself is no target either, since its data would be deleted before the copy.
+                    if (!string.IsNullOrEmpty(Entity.BelmeniaID) && iId != SrcShopId)
                     {
                         CustomerMasterEntity CusEntity = PhpAccess.SelectCustomerMaster(Entity.BelmeniaID);
 
@@ -85,7 +86,9 @@ namespace TelvaLio
                     }
                     else
                     {
-                        Clear();
+                        // The entered ID stays, so that an ID whose first digits match no shop can
+                        // still be typed in.
+                        Clear(true);
                     }
                 }
                 else
@@ -108,11 +111,14 @@ namespace TelvaLio
         /// <summary>
         /// クリア
         /// </summary>
-        private void Clear()
+        private void Clear(bool prmKeepShopId = false)
         {
             // Emptying the text raises TextChanged, which returns at once on empty text, so this
             // does not loop.
-            txtShopId.Text = "";
+            if (!prmKeepShopId)
+            {
+                txtShopId.Text = "";
+            }
             lblDstBelmeniaId.Text = "";
             lblDstCustomerName.Text = "";
             lblDstShopId.Text = "";
@@ -401,8 +407,14 @@ namespace TelvaLio
         private void BgwCopy_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             string sMsg = "コピーが完了しました";
-            // An empty result means success. Any other text is the error message from Copy.
-            if ((string)e.Result != "")
+            // An empty result means success. Any other text is the error message from Copy. When
+            // Copy threw, progress 100 was never reported, so the loading image is hidden here.
+            if (e.Error != null)
+            {
+                PicLoading.Visible = false;
+                sMsg = e.Error.Message;
+            }
+            else if ((string)e.Result != "")
             {
                 sMsg = (string)e.Result;
             }

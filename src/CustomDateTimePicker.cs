@@ -120,8 +120,8 @@ namespace TelvaLio
         /// </summary>
         struct NMHDR
         {
-            public int hwndFrom;
-            public int idFrom;
+            public IntPtr hwndFrom;
+            public IntPtr idFrom;
             public int code;
         }
     }

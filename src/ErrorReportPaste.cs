@@ -73,10 +73,10 @@ namespace TelvaLio
             this.cmbTantou.DisplayMember = "key";
             this.cmbTantou.ValueMember = "value";
             this.cmbTantou.DataSource = dtTantou;
-            // Holds the last chosen sender name. Empty falls back to the first entry, which needs
-            // at least one person in the list.
+            // Holds the last chosen sender name. Empty, or a name no longer in the list, falls back
+            // to the first entry, which needs at least one person in the list.
             string buff = BelmeniaReference.FileAccess.ReadFile(Define.TantouSavePath);
-            if(buff != "")
+            if(buff != "" && this.tantouList.Exists(x => x.RealName == buff))
             {
                 this.cmbTantou.SelectedValue = buff;
             }
@@ -149,7 +149,8 @@ namespace TelvaLio
                         string baitaiName = GetBaitaiName(baitaiText);
                         // The content is the bracket text minus the portal name, e.g.
                         // "【ぐるなびTOPICS】" gives portal "ぐるなび" and content "トピックス".
-                        string ContentName = baitaiText.Replace(baitaiName, "");
+                        // Without a portal name the whole text is the content.
+                        string ContentName = baitaiName == "" ? baitaiText : baitaiText.Replace(baitaiName, "");
                         if(ContentName.Contains("TOPICS"))
                         {
                             ContentName = ContentName.Replace("TOPICS", "トピックス");
@@ -232,7 +233,7 @@ namespace TelvaLio
             if (e.ColumnIndex == 6 || e.ColumnIndex == 7)
             {
                 // Hidden when the row is not a block's first row, when it has no error title, or
-                // when any customer with this name has an invalid mail address. A name matching no
+                // when the customer with this ID has an invalid mail address. An ID matching no
                 // customer leaves the cell shown.
                 bool isPass = true;
                 if (this.dgvDataList.Rows[e.RowIndex].Cells[1].Value == null
@@ -242,10 +243,10 @@ namespace TelvaLio
                 }
                 else
                 {
-                    string custName = this.dgvDataList.Rows[e.RowIndex].Cells[1].Value.ToString();
+                    string custId = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
                     foreach (CustomerMasterEntity cust in CustomerDic.Values)
                     {
-                        if (cust.CustomerName == custName)
+                        if (cust.BelmeniaID == custId)
                         {
                             if (!Check.IsMailAddress(cust.CustomerMail))
                             {
@@ -286,10 +287,10 @@ namespace TelvaLio
                 {
                     return;
                 }
-                string custName = this.dgvDataList.Rows[e.RowIndex].Cells[1].Value.ToString();
+                string custId = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
                 foreach (CustomerMasterEntity cust in CustomerDic.Values)
                 {
-                    if (cust.CustomerName == custName)
+                    if (cust.BelmeniaID == custId)
                     {
                         if (!Check.IsMailAddress(cust.CustomerMail))
                         {
@@ -299,8 +300,8 @@ namespace TelvaLio
                 }
 
                 CustomerMasterEntity cInfo = null;
-                // CustomerDic is keyed by ID, so this lookup uses column 0, while the mail check
-                // above goes by name.
+                // CustomerDic is keyed by ID, so this lookup uses column 0, as the mail check above
+                // does.
                 string belmeniaId = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
                 if (this.CustomerDic.ContainsKey(belmeniaId))
                 {
@@ -466,13 +467,20 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = url;
                 p.Start();
+                p.Dispose();
             }
             catch
             {
                 MessageBox.Show("規定のブラウザを設定してください。", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             string idPass = "";
-            string belmeniaId = this.dgvDataList.SelectedRows[0].Cells[0].Value.ToString();
+            // Only a customer block's first row holds the ID, so a later row takes it from above.
+            DataGridViewRow idRow = this.dgvDataList.SelectedRows[0];
+            while (idRow.Cells[0].Value == null)
+            {
+                idRow = this.dgvDataList.Rows[idRow.Index - 1];
+            }
+            string belmeniaId = idRow.Cells[0].Value.ToString();
             foreach (CustomerMasterEntity cust in CustomerDic.Values)
             {
                 if (cust.BelmeniaID == belmeniaId)
@@ -497,6 +505,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "http://pro.gnavi.co.jp/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -531,6 +540,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://owner.tabelog.com/owner_account/login/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -563,6 +573,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://www.cms.hotpepper.jp/CLN/login/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -595,6 +606,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://owner.hitosara.com/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {

@@ -181,7 +181,10 @@ namespace TelvaLio
             }
 
             shopSearchIndex = 0;
-            DgvShopList.CurrentCell = DgvShopList[0, 0];
+            if (DgvShopList.RowCount > 0)
+            {
+                DgvShopList.CurrentCell = DgvShopList[0, 0];
+            }
             SearchShop();
         }
 
@@ -250,8 +253,11 @@ namespace TelvaLio
             DgvShopList.CurrentCell = null;
             // Clearing the current cell first makes this assignment raise CurrentCellChanged even
             // when row 0 was already current, so the row colours are repainted for the rebuilt
-            // rows.
-            DgvShopList.CurrentCell = DgvShopList[0, 0];
+            // rows. An empty list keeps no current cell.
+            if (DgvShopList.RowCount > 0)
+            {
+                DgvShopList.CurrentCell = DgvShopList[0, 0];
+            }
 
         }
 
@@ -366,6 +372,9 @@ namespace TelvaLio
         /// </summary>
         private void DgvShopList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // An empty list has no current row to jump to.
+            if (DgvShopList.CurrentCell == null) return;
+
             ((FrmMain)Owner).Reset();
 
             //カレントセルのを顧客名をメイン画面から選択し、ぐるなびIDとぐるなびパスに移る
@@ -420,6 +429,12 @@ namespace TelvaLio
         /// </summary>
         private void CmsRightClick_Opening(object sender, CancelEventArgs e)
         {
+            // Cancelled on an empty list, since every menu handler reads CurrentCell.
+            if (DgvShopList.CurrentCell == null)
+            {
+                e.Cancel = true;
+                return;
+            }
             int rowIndex = DgvShopList.CurrentCell.RowIndex;
 
             string gLoginID = DgvShopList.Rows[rowIndex].Cells["LoginId"].Value.ToString();
@@ -514,6 +529,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = url;
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -540,6 +556,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "http://pro.gnavi.co.jp/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -565,6 +582,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://owner.tabelog.com/owner_account/login/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -590,6 +608,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://www.cms.hotpepper.jp/CLN/login/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -615,6 +634,7 @@ namespace TelvaLio
                 p.StartInfo.FileName = exePath;
                 p.StartInfo.Arguments = "https://owner.hitosara.com/";
                 p.Start();
+                p.Dispose();
             }
             catch
             {
@@ -634,7 +654,7 @@ namespace TelvaLio
         /// <summary>
         /// GetLog runs on a pool thread so the form stays responsive. The loading picture is docked
         /// to fill and brought to the front to cover the grid, and the continuation hides it on the
-        /// UI thread whether GetLog finished or threw.
+        /// UI thread whether GetLog finished or threw, and shows the error when it threw.
         /// </summary>
         private void SmiGetLog_Click(object sender, EventArgs e)
         {
@@ -651,7 +671,13 @@ namespace TelvaLio
                         Inspection.GetLog(shopId);
 
                     }).ContinueWith(t =>
-                    { PicLoading.Visible = false; },
+                    {
+                        PicLoading.Visible = false;
+                        if (t.IsFaulted)
+                        {
+                            MessageBox.Show(t.Exception.InnerException.Message);
+                        }
+                    },
                     System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
 
 

@@ -99,7 +99,7 @@ namespace TelvaLio
             sw.AppendLine("■m_customer");
             // Exactly one customer row is expected. The result is dereferenced with no null check.
             var bencustM = PhpAccess.SelectCustomerMaster(shopM.BelmeniaID);
-            sw.AppendLine("belmenia_id,belmenia_password,customer_name,shop_num,order_date,change_shop_num,customer_tantou_name,customer_address,customer_tel,customer_mail,eigyo_tantou_name,dairiten_name,dounyu_date,kakunin_date,kakin_date,touketsu_date,ochi_date,delete_date,ochi_tantou_name,delete_tantou_name,pref_id,eigyo_status,jyuchu_id,next_end_date,houjin_name,renraku_time_start,renraku_time_end,regist_date,update_date");
+            sw.AppendLine("belmenia_id,belmenia_password,customer_name,shop_num,order_date,change_shop_num,customer_tantou_name,customer_address,customer_tel,customer_mail,eigyo_tantou_name,dairiten_name,dounyu_date,kakunin_date,otameshi_end_date,kakin_date,touketsu_date,ochi_date,delete_date,ochi_tantou_name,delete_tantou_name,pref_id,eigyo_status,jyuchu_id,next_end_date,houjin_name,renraku_time_start,renraku_time_end,regist_date,update_date");
             // Only the free-text customer fields go through ReplaceText, so their commas and line
             // breaks cannot split the row. Ids, numbers and dates are written as they are.
             sw.AppendLine(
@@ -647,7 +647,7 @@ namespace TelvaLio
                                             Thread.Sleep(1000);
 
                                             CustomNameValueCollection nvc2 = new CustomNameValueCollection(); ;
-                                            nvc2.Set("NEWS_ID", "1");
+                                            nvc2.Set("NEWS_ID", newsIdList[0]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
@@ -660,7 +660,7 @@ namespace TelvaLio
                                             Thread.Sleep(1000);
 
                                             CustomNameValueCollection nvc2 = new CustomNameValueCollection(); ;
-                                            nvc2.Set("NEWS_ID", "1");
+                                            nvc2.Set("NEWS_ID", newsIdList[0]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
@@ -671,10 +671,10 @@ namespace TelvaLio
                                             Thread.Sleep(1000);
 
                                             // Builds a fresh form for the second request. It sends
-                                            // the same field values as the first, and the response
-                                            // is saved under the "2" file name.
+                                            // the second entry's ID, and the response is saved
+                                            // under the "2" file name.
                                             nvc2 = new CustomNameValueCollection(); ;
-                                            nvc2.Set("NEWS_ID", "1");
+                                            nvc2.Set("NEWS_ID", newsIdList[1]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
@@ -888,8 +888,6 @@ namespace TelvaLio
             {
                 if (!string.IsNullOrEmpty(shopM.LoginIDTabelog) && !string.IsNullOrEmpty(shopM.LoginPasswordTabelog))
                 {
-                    // In this block there is no Logout call after a successful check. Only dispose
-                    // runs.
                     IBaitai ba = new KuusekiTabelogBaitaiAction(shopM.LoginIDTabelog, shopM.LoginPasswordTabelog, shopM.ShopName, shopM.ShopName2, "0");
                     try
                     {
@@ -904,6 +902,7 @@ namespace TelvaLio
                             logFilePath = logPagesPath + @"\食べログ(お知らせ)_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
+                        ba.Logout();
                     }
                     catch { }
                     finally

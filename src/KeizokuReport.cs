@@ -68,9 +68,10 @@ namespace TelvaLio
 			this.cmbTantou.DisplayMember = "key";
 			this.cmbTantou.ValueMember = "value";
 			this.cmbTantou.DataSource = dataTable;
-			// A saved name is selected only if it equals a RealName in the list.
+			// A saved name is selected only if it equals a RealName in the list; otherwise the first
+			// entry is.
 			string savedTantou = FileAccess.ReadFile(Define.TantouSavePath);
-			if (savedTantou != "")
+			if (savedTantou != "" && this.tantouList.Exists(x => x.RealName == savedTantou))
 			{
 				this.cmbTantou.SelectedValue = savedTantou;
 			}
@@ -129,12 +130,12 @@ namespace TelvaLio
 			{
 				return;
 			}
-			string customerName = this.dgvDataList.Rows[e.RowIndex].Cells[1].Value.ToString();
-			// Matches by name, not ID: if any customer with this name has an address that fails
-			// Check.IsMailAddress, the click does nothing and shows no message.
+			string customerId = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
+			// Matches by ID: if the row's customer has an address that fails Check.IsMailAddress,
+			// the click does nothing and shows no message.
 			foreach (CustomerMasterEntity customer in this.CustomerDic.Values)
 			{
-				if (customer.CustomerName == customerName && !Check.IsMailAddress(customer.CustomerMail))
+				if (customer.BelmeniaID == customerId && !Check.IsMailAddress(customer.CustomerMail))
 				{
 					return;
 				}

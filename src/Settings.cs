@@ -44,8 +44,7 @@ namespace TelvaLio
         }
 
         /// <summary>
-        /// Returns a new empty Settings when no file exists; a file whose content deserializes to
-        /// null yields null here.
+        /// Returns a new empty Settings when no file exists or its content deserializes to null.
         /// </summary>
         public static Settings ReadSettings()
         {
@@ -54,7 +53,7 @@ namespace TelvaLio
             if (File.Exists(Define.SettingsFilePath))
             {
                 var json = File.ReadAllText(Define.SettingsFilePath);
-                settings = JsonConvert.DeserializeObject<Settings>(json);
+                settings = JsonConvert.DeserializeObject<Settings>(json) ?? settings;
             }
             return settings;
         }

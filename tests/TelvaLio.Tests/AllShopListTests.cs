@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using BelmeniaReference;
+using MySqlConnector;
 using Xunit;
 
 namespace TelvaLio.Tests
@@ -13,7 +15,15 @@ namespace TelvaLio.Tests
     /// </summary>
     public class AllShopListTests : TestBase
     {
-        private readonly FrmMain main = StartMain();
+        private readonly FrmMain main;
+
+        /// <summary>
+        /// The main window opens after TestBase has loaded the demo data.
+        /// </summary>
+        public AllShopListTests()
+        {
+            main = StartMain();
+        }
 
         private FrmAllShopListDialog OpenAllShops(string prmSearchText)
         {
@@ -53,6 +63,25 @@ namespace TelvaLio.Tests
 
             Assert.Same(dialog, OpenAllShops("minato-h"));
             Assert.Equal(2, grid.CurrentCell.RowIndex);
+        }
+
+        [Fact]
+        public void NoShops_OpensAndReopensEmpty()
+        {
+            using (var connection = new MySqlConnection(Db.ConnectionString))
+            {
+                connection.Open();
+                new MySqlCommand("DELETE FROM m_shop", connection).ExecuteNonQuery();
+            }
+            main.ReloadCustomerList();
+
+            DataGridView grid = Find<DataGridView>(OpenAllShops(""), "DgvShopList");
+            Assert.Equal(0, grid.RowCount);
+            OpenAllShops("");
+            Assert.Equal(0, grid.RowCount);
+            var opening = new CancelEventArgs();
+            Raise(grid.ContextMenuStrip, "OnOpening", opening);
+            Assert.True(opening.Cancel);
         }
 
         [Fact]

@@ -76,7 +76,11 @@ namespace TelvaLio.Tests
             copy.Show();
             TextBox shopId = Find<TextBox>(copy, "txtShopId");
             Button regist = Find<Button>(copy, "BtnRegist");
-            shopId.Text = "102";
+            foreach (char digit in "102")
+            {
+                shopId.Text += digit;
+            }
+            Assert.Equal("102", shopId.Text);
             Assert.True(regist.Enabled);
 
             var shown = new List<string>();
@@ -87,6 +91,32 @@ namespace TelvaLio.Tests
 
             shopId.Text = "999";
             Assert.False(regist.Enabled);
+
+            // The source shop itself is no target: its data would be deleted before it is read.
+            shopId.Text = "101";
+            Assert.False(regist.Enabled);
+        }
+
+        [Fact]
+        public void Copy_FailureIsShownAndTheLoadingImageHidden()
+        {
+            copy.Show();
+            Find<TextBox>(copy, "txtShopId").Text = "102";
+            using (var connection = new MySqlConnection(Db.ConnectionString))
+            {
+                connection.Open();
+                new MySqlCommand("DROP TABLE m_content", connection).ExecuteNonQuery();
+            }
+
+            var shown = new List<string>();
+            WithDialogs(() =>
+            {
+                Find<Button>(copy, "BtnRegist").PerformClick();
+                WaitFor(() => shown.Count == 1);
+            }, form => { shown.Add(TextOf(form)); return true; });
+
+            Assert.Contains("m_content", shown.Single());
+            Assert.False(copy.PicLoading.Visible);
         }
     }
 }

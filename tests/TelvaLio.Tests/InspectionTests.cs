@@ -47,7 +47,9 @@ namespace TelvaLio.Tests
             {
                 return;
             }
-            string page = "<html><p>" + context.Request.Url + "</p><h1>今夜の空席情報</h1>"
+            string posted = new StreamReader(context.Request.InputStream).ReadToEnd();
+            string page = "<html><p>" + context.Request.Url + "</p><p>" + posted + "</p><h1>今夜の空席情報</h1>"
+                        + "<p>本日は、あと<strong>2</strong>回更新できます。</p><input name=\"NEWS_ID[31]\"><input name=\"NEWS_ID[32]\">"
                         + "<h2>システムからのお知らせ</h2><a href=\"" + portalUrl + "notice\">過去のお知らせ</a></html>";
             byte[] body = Encoding.UTF8.GetBytes(page);
             context.Response.OutputStream.Write(body, 0, body.Length);
@@ -82,19 +84,27 @@ namespace TelvaLio.Tests
             Raise(Find<DataGridView>(dialog, "DgvShopList").ContextMenuStrip, "OnOpening", new CancelEventArgs());
             ToolStripMenuItem getLog = Field<ToolStripMenuItem>(dialog, "SmiGetLog");
             Assert.True(getLog.Available);
-            getLog.PerformClick();
-            WaitFor(() => !dialog.PicLoading.Visible);
+            // Mono's shell can't open the folder at the end; its error message is closed.
+            WithDialogs(() =>
+            {
+                getLog.PerformClick();
+                WaitFor(() => !dialog.PicLoading.Visible);
+            }, form => true);
 
             string folder = Directory.GetDirectories(LogsDir).Single();
             Assert.StartsWith("101_" + DateTime.Now.ToString("yyyyMMdd"), Path.GetFileName(folder));
             string tables = ReadLog(folder, "Tables.csv");
             Assert.Contains("■m_customer\nbelmenia_id,", tables.Replace("\r", ""));
+            string[] customer = tables.Replace("\r", "").Split(new[] { "■m_customer\n" }, StringSplitOptions.None)[1].Split('\n');
+            Assert.Equal(customer[0].Split(',').Length, customer[1].Split(',').Length);
             Assert.Contains("BID0000001,sakura01,株式会社さくら食堂,2,", tables);
             Assert.Contains("101,1,1,11:00,S1,11,2024/04/02 00:00:00,", tables);
             Assert.Contains("101,1,1,1,10:00,", tables);
             Assert.Contains("101,S1,11,E101,", tables);
             Assert.Contains(portalUrl + "SP/ShopAdmin/top/index.php", ReadLog(folder, "ぐるなび特集TOP.html"));
             Assert.Contains(portalUrl + "owner_vacancy/top", ReadLog(folder, "食べログ空席情報.html"));
+            Assert.Contains("NEWS_ID=31&", ReadLog(folder, "ぐるなび最新情報1.html"));
+            Assert.Contains("NEWS_ID=32&", ReadLog(folder, "ぐるなび最新情報2.html"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -76,6 +77,31 @@ namespace TelvaLio.Tests
         }
 
         [Fact]
+        public void KeizokuReport_SavedSenderNoLongerListedFallsBackToTheFirst()
+        {
+            File.WriteAllText(SavedTantouPath, "退職 太郎");
+            FrmMain main = StartMain();
+            main.DgvCustomerList.ClearSelection();
+            main.DgvCustomerList.Rows[1].Selected = true;
+            var mails = new List<string>();
+
+            WithDialogs(() => Find<Button>(main, "BtnKeizokuReport").PerformClick(), form =>
+            {
+                if (form is KeizokuReport)
+                {
+                    Raise(Find<DataGridView>(form, "dgvDataList"), "OnCellContentClick", new DataGridViewCellEventArgs(5, 0));
+                }
+                else
+                {
+                    mails.Add(MailOf(form)[2]);
+                }
+                return true;
+            });
+
+            Assert.Contains("サポート1課\r\n高橋 健一", mails.Single());
+        }
+
+        [Fact]
         public void KeizokuReport_UnknownCustomerSaysSo()
         {
             FrmMain main = StartMain();
@@ -125,6 +151,43 @@ namespace TelvaLio.Tests
             Assert.Equal("【更新革命】媒体更新エラーのご連絡（株式会社さくら食堂 様）", mails[0][1]);
             Assert.Contains("・さくら食堂 本店　ぐるなび　トピックス　ログインID・パスワード変更のお願い\r\n・さくら食堂 本店　食べログ　空席情報　\r\n", mails[0][2]);
             Assert.DoesNotContain("<", mails[0][2]);
+        }
+
+        [Fact]
+        public void ErrorReport_ItemWithoutPortalAdminEntryOnALaterRowAndSenderNoLongerListed()
+        {
+            File.WriteAllText(SavedTantouPath, "退職 太郎");
+            Settings settings = SettingsUtil.ReadSettings();
+            settings.BrowserPath = "/bin/true";
+            SettingsUtil.SaveSettings(settings);
+            FrmMain main = StartMain();
+            var rows = new List<string[]>();
+            var shown = new List<string>();
+
+            WithDialogs(() => Find<Button>(main, "BtnErrorReport").PerformClick(), form =>
+            {
+                if (form is ErrorReportPaste)
+                {
+                    Find<RichTextBox>(form, "rtbText").Text = "エラー報告\n株式会社さくら食堂　様(BID0000001)\n-------------------------\n"
+                        + "●さくら食堂 本店　様\n【ぐるなびTOPICS】\nログインに失敗しました。\n\n【メルマガ】\n不明なエラーです。\n\n\n-------------------------\n";
+                    Find<Button>(form, "btnExecute").PerformClick();
+                    DataGridView grid = Find<DataGridView>(form, "dgvDataList");
+                    rows.AddRange(Rows(grid));
+                    Raise(grid, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(2, 1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+                    Raise(grid.ContextMenuStrip, "OnOpening", new CancelEventArgs());
+                    grid.ContextMenuStrip.Items[0].PerformClick();
+                    Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(6, 0));
+                }
+                else
+                {
+                    shown.Add(form is FrmMailDialog ? MailOf(form)[2] : Find<TextBox>(form, "TxtId").Text + "/" + Find<TextBox>(form, "TxtPass").Text);
+                }
+                return true;
+            });
+
+            Assert.Equal(new[] { "", "", "さくら食堂 本店", "", "メルマガ", "" }, rows[1].Take(6));
+            Assert.Equal("BID0000001/sakura01", shown[0]);
+            Assert.Contains("サポート1課\r\n高橋 健一", shown[1]);
         }
 
         [Fact]

@@ -107,7 +107,8 @@ namespace TelvaLio.Tests
 
         /// <summary>
         /// Runs prmAction while a UI timer hands every form that opens (dialogs and message boxes)
-        /// to prmOnForm, and closes the form when prmOnForm answers true, as the user would.
+        /// to prmOnForm, and closes the form when prmOnForm answers true, as the user would, or
+        /// throws, so that a failing test ends.
         /// </summary>
         protected static void WithDialogs(Action prmAction, Func<Form, bool> prmOnForm)
         {
@@ -121,7 +122,12 @@ namespace TelvaLio.Tests
                         // Posted, not run in the tick, so that a dialog it opens gets a tick too.
                         if (form.Visible && seen.Add(form))
                         {
-                            form.BeginInvoke((Action)(() => { if (prmOnForm(form)) form.Close(); }));
+                            form.BeginInvoke((Action)(() =>
+                            {
+                                bool close = true;
+                                try { close = prmOnForm(form); }
+                                finally { if (close) form.Close(); }
+                            }));
                         }
                     }
                 };
