@@ -76,8 +76,13 @@ namespace TelvaLio
             // others or the opening of the folder.
             GetSiteLog(shopM, folderPath);
 
-            // Opens the folder in Explorer through the shell.
-            Process.Start(folderPath);
+            // Opens the folder in Explorer through the shell. A shell that can't open a folder
+            // (Mono's) leaves the written log as it is, with no error.
+            try
+            {
+                Process.Start(folderPath);
+            }
+            catch { }
         }
 
         /// <summary>

@@ -84,12 +84,13 @@ namespace TelvaLio.Tests
             Raise(Find<DataGridView>(dialog, "DgvShopList").ContextMenuStrip, "OnOpening", new CancelEventArgs());
             ToolStripMenuItem getLog = Field<ToolStripMenuItem>(dialog, "SmiGetLog");
             Assert.True(getLog.Available);
-            // Mono's shell can't open the folder at the end; its error message is closed.
+            var shown = new List<string>();
             WithDialogs(() =>
             {
                 getLog.PerformClick();
                 WaitFor(() => !dialog.PicLoading.Visible);
-            }, form => true);
+            }, form => { shown.Add(TextOf(form)); return true; });
+            Assert.Empty(shown);
 
             string folder = Directory.GetDirectories(LogsDir).Single();
             Assert.StartsWith("101_" + DateTime.Now.ToString("yyyyMMdd"), Path.GetFileName(folder));
