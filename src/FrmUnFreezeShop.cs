@@ -35,9 +35,9 @@ namespace TelvaLio
 
     private List<ShopMasterEntity> FreezeShopList { get; set; }
 
-    private BindingList<FrmUnFreezeShop.ShopData> SelectShopList { get; set; }
+    private BindingList<ShopData> SelectShopList { get; set; }
 
-    private BindingList<FrmUnFreezeShop.UnFreezeShopConfirmData> ConfirmShopList { get; set; }
+    private BindingList<UnFreezeShopConfirmData> ConfirmShopList { get; set; }
 
     public FrmUnFreezeShop()
     {
@@ -57,19 +57,19 @@ namespace TelvaLio
         this.ShopList = dbAccess.SelectShopMaster(this.CustomerInfo.BelmeniaID);
       this.lblBelmeniaId.Text = this.CustomerInfo.BelmeniaID;
       this.lblCustomerName.Text = this.CustomerInfo.CustomerName;
-      this.SelectShopList = new BindingList<FrmUnFreezeShop.ShopData>();
+      this.SelectShopList = new BindingList<ShopData>();
       this.FreezeShopList = new List<ShopMasterEntity>();
       using (DBAccess dbAccess = new DBAccess())
         this.FreezeShopList = dbAccess.SelectShopMaster("BID0000000");
       foreach (ShopMasterEntity freezeShop in this.FreezeShopList)
       {
-        FrmUnFreezeShop.ShopData shopData = new FrmUnFreezeShop.ShopData();
+        ShopData shopData = new ShopData();
         shopData.ShopId = freezeShop.ShopID;
         shopData.ShopName = freezeShop.ShopName;
         shopData.SortNum = freezeShop.SortNum;
         this.SelectShopList.Add(shopData);
       }
-      this.DgvShopList.DataSource = (object) this.SelectShopList;
+      this.DgvShopList.DataSource = this.SelectShopList;
       this.DgvShopList.RowHeadersVisible = false;
       this.DgvShopList.ColumnHeadersVisible = true;
       this.DgvShopList.Columns[0].Width = 30;
@@ -83,7 +83,7 @@ namespace TelvaLio
       // Clear creates ConfirmShopList, which the next line binds. Calling it later would bind
       // null.
       this.Clear();
-      this.DgvConfirm.DataSource = (object) this.ConfirmShopList;
+      this.DgvConfirm.DataSource = this.ConfirmShopList;
       this.DgvConfirm.RowHeadersVisible = false;
       this.DgvConfirm.ColumnHeadersVisible = true;
       this.DgvConfirm.Columns[0].Width = 30;
@@ -101,12 +101,12 @@ namespace TelvaLio
       // Rebuilding from the customer's shops first means pressing Select again replaces the
       // earlier picks instead of adding them twice.
       this.Clear();
-      List<FrmUnFreezeShop.UnFreezeShopConfirmData> list = ((IEnumerable<FrmUnFreezeShop.UnFreezeShopConfirmData>) this.ConfirmShopList).ToList<FrmUnFreezeShop.UnFreezeShopConfirmData>();
-      foreach (FrmUnFreezeShop.ShopData selectShop in this.SelectShopList)
+      List<UnFreezeShopConfirmData> list = this.ConfirmShopList.ToList();
+      foreach (ShopData selectShop in this.SelectShopList)
       {
         if (selectShop.Chk)
         {
-          FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData = new FrmUnFreezeShop.UnFreezeShopConfirmData();
+          UnFreezeShopConfirmData shopConfirmData = new UnFreezeShopConfirmData();
           shopConfirmData.ShopId = selectShop.ShopId;
           shopConfirmData.ShopName = selectShop.ShopName;
           shopConfirmData.SortNum = selectShop.SortNum;
@@ -118,10 +118,10 @@ namespace TelvaLio
       }
       // OrderBy is stable, so when sort numbers tie, the customer's own shops (added first) stay
       // ahead of the moved ones.
-      List<FrmUnFreezeShop.UnFreezeShopConfirmData> orderedList = list.OrderBy<FrmUnFreezeShop.UnFreezeShopConfirmData, int>((Func<FrmUnFreezeShop.UnFreezeShopConfirmData, int>) (x => x.SortNum)).ToList<FrmUnFreezeShop.UnFreezeShopConfirmData>();
-      this.ConfirmShopList = new BindingList<FrmUnFreezeShop.UnFreezeShopConfirmData>();
-      orderedList.ForEach((Action<FrmUnFreezeShop.UnFreezeShopConfirmData>) (data => this.ConfirmShopList.Add(data)));
-      this.DgvConfirm.DataSource = (object) this.ConfirmShopList;
+      List<UnFreezeShopConfirmData> orderedList = list.OrderBy(x => x.SortNum).ToList();
+      this.ConfirmShopList = new BindingList<UnFreezeShopConfirmData>();
+      orderedList.ForEach(data => this.ConfirmShopList.Add(data));
+      this.DgvConfirm.DataSource = this.ConfirmShopList;
     }
 
     private void btnClear_Click(object sender, EventArgs e)
@@ -131,16 +131,16 @@ namespace TelvaLio
 
     private void Clear()
     {
-      this.ConfirmShopList = new BindingList<FrmUnFreezeShop.UnFreezeShopConfirmData>();
+      this.ConfirmShopList = new BindingList<UnFreezeShopConfirmData>();
       foreach (ShopMasterEntity shop in this.ShopList)
       {
-        FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData = new FrmUnFreezeShop.UnFreezeShopConfirmData();
+        UnFreezeShopConfirmData shopConfirmData = new UnFreezeShopConfirmData();
         shopConfirmData.ShopId = shop.ShopID;
         shopConfirmData.ShopName = shop.ShopName;
         shopConfirmData.SortNum = shop.SortNum;
         this.ConfirmShopList.Add(shopConfirmData);
       }
-      this.DgvConfirm.DataSource = (object) this.ConfirmShopList;
+      this.DgvConfirm.DataSource = this.ConfirmShopList;
     }
 
     private void btnCommit_Click(object sender, EventArgs e)
@@ -149,7 +149,7 @@ namespace TelvaLio
       // count means no holding-account shop was added.
       if (this.ConfirmShopList.Count == this.ShopList.Count)
       {
-        int num1 = (int) MessageBox.Show("対象店舗が選択されていません");
+        MessageBox.Show("対象店舗が選択されていません");
       }
       else
       {
@@ -159,34 +159,34 @@ namespace TelvaLio
         Log.Output(Log.LogKindInfo, this.CustomerInfo.CustomerName + "[" + this.CustomerInfo.BelmeniaID + "]一部凍結解除開始----", "", false);
         using (DBAccess dbAccess = new DBAccess())
         {
-          foreach (FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData in this.ConfirmShopList)
+          foreach (UnFreezeShopConfirmData shopConfirmData in this.ConfirmShopList)
           {
             // Only rows tagged by btnConfirm_Click are reassigned. The customer's existing rows
             // have no BelmeniaId and are left alone.
             if (shopConfirmData.BelmeniaId == "BID0000000")
             {
               dbAccess.UpdateShopBelmeniaId(shopConfirmData.ShopId, this.CustomerInfo.BelmeniaID);
-              Log.Output(Log.LogKindInfo, string.Format("一部凍結解除[({0}){1}]", (object) shopConfirmData.ShopId, (object) shopConfirmData.ShopName), "", false);
+              Log.Output(Log.LogKindInfo, string.Format("一部凍結解除[({0}){1}]", shopConfirmData.ShopId, shopConfirmData.ShopName), "", false);
             }
           }
           // New count is the old count plus the moved shops, e.g. ShopNum 5 with 2 moved gives 7.
-          int prmNumber = this.CustomerInfo.ShopNum + this.ConfirmShopList.Where<FrmUnFreezeShop.UnFreezeShopConfirmData>((Func<FrmUnFreezeShop.UnFreezeShopConfirmData, bool>) (x => x.BelmeniaId == "BID0000000")).Count<FrmUnFreezeShop.UnFreezeShopConfirmData>();
-          dbAccess.ChangeShopNum(this.CustomerInfo.BelmeniaID, prmNumber);
-          Log.Output(Log.LogKindInfo, string.Format("店舗数変更[{0}⇒{1}", (object) this.CustomerInfo.ShopNum, (object) prmNumber), "", false);
-          Log.Output(Log.LogKindInfo, "変更後の並び順[" + string.Join<long>(",", (IEnumerable<long>) ((IEnumerable<FrmUnFreezeShop.UnFreezeShopConfirmData>) this.ConfirmShopList).Select<FrmUnFreezeShop.UnFreezeShopConfirmData, long>((Func<FrmUnFreezeShop.UnFreezeShopConfirmData, long>) (x => x.ShopId)).ToList<long>()) + "]", "", false);
+          int newShopNum = this.CustomerInfo.ShopNum + this.ConfirmShopList.Count(x => x.BelmeniaId == "BID0000000");
+          dbAccess.ChangeShopNum(this.CustomerInfo.BelmeniaID, newShopNum);
+          Log.Output(Log.LogKindInfo, string.Format("店舗数変更[{0}⇒{1}", this.CustomerInfo.ShopNum, newShopNum), "", false);
+          Log.Output(Log.LogKindInfo, "変更後の並び順[" + string.Join(",", this.ConfirmShopList.Select(x => x.ShopId)) + "]", "", false);
           // Sort numbers are rewritten as 1..n in the order shown in the confirm grid, after any
           // Up/Down moves. Only rows whose number changes are written, e.g. orders 1,2,2,3 become
           // 1,2,3,4 with two updates.
-          int num3 = 1;
-          foreach (FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData in this.ConfirmShopList)
+          int sortNum = 1;
+          foreach (UnFreezeShopConfirmData shopConfirmData in this.ConfirmShopList)
           {
-            if (shopConfirmData.SortNum != num3)
-              dbAccess.UpdateShopSortNum(shopConfirmData.ShopId, num3);
-            ++num3;
+            if (shopConfirmData.SortNum != sortNum)
+              dbAccess.UpdateShopSortNum(shopConfirmData.ShopId, sortNum);
+            ++sortNum;
           }
         }
         Log.Output(Log.LogKindInfo, this.CustomerInfo.CustomerName + "[" + this.CustomerInfo.BelmeniaID + "]一部凍結解除終了----", "", false);
-        int num4 = (int) MessageBox.Show("一部凍結解除処理を完了しました");
+        MessageBox.Show("一部凍結解除処理を完了しました");
         ((FrmMain) this.Owner).ReloadCustomerList();
         this.Close();
       }
@@ -208,15 +208,15 @@ namespace TelvaLio
 
     private void Search()
     {
-      string str = this.txtSearch.Text;
-      if (string.IsNullOrEmpty(str) || this.DgvShopList.Rows.Count <= 0)
+      string searchText = this.txtSearch.Text;
+      if (string.IsNullOrEmpty(searchText) || this.DgvShopList.Rows.Count <= 0)
         return;
       for (int index = this.SearchRowIndex; index < this.DgvShopList.Rows.Count; ++index)
       {
         DataGridViewRow row = this.DgvShopList.Rows[index];
         // An exact ID match ends the search and resets the start row. A later search begins again
         // from the top.
-        if (row.Cells[1].Value.ToString() == str)
+        if (row.Cells[1].Value.ToString() == searchText)
         {
           this.DgvShopList.CurrentCell = this.DgvShopList[0, index];
           this.SearchRowIndex = 0;
@@ -224,7 +224,7 @@ namespace TelvaLio
         }
         // A name match resumes from the next row, so repeated searches walk through every matching
         // shop.
-        if (row.Cells[2].Value.ToString().Contains(str))
+        if (row.Cells[2].Value.ToString().Contains(searchText))
         {
           this.DgvShopList.CurrentCell = this.DgvShopList[0, index];
           this.SearchRowIndex = index + 1;
@@ -232,7 +232,7 @@ namespace TelvaLio
         }
       }
       // Nothing found from the start row to the end, so the next search starts from the top again.
-      int num = (int) MessageBox.Show("終端まで検索しました");
+      MessageBox.Show("終端まで検索しました");
       this.SearchRowIndex = 0;
       this.DgvShopList.CurrentCell = this.DgvShopList[0, 0];
     }
@@ -241,30 +241,30 @@ namespace TelvaLio
     {
       if (this.DgvConfirm.CurrentRow == null)
         return;
-      int index1 = this.DgvConfirm.CurrentRow.Index;
-      if (index1 <= 0)
+      int currentIndex = this.DgvConfirm.CurrentRow.Index;
+      if (currentIndex <= 0)
         return;
-      int index2 = index1 - 1;
-      FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData = this.ConfirmShopList[index2];
+      int swapIndex = currentIndex - 1;
+      UnFreezeShopConfirmData shopConfirmData = this.ConfirmShopList[swapIndex];
       // Replacing items in the BindingList refreshes the bound grid. Moving the current cell lets
       // repeated clicks keep moving the same shop.
-      this.ConfirmShopList[index2] = this.ConfirmShopList[index1];
-      this.ConfirmShopList[index1] = shopConfirmData;
-      this.DgvConfirm.CurrentCell = this.DgvConfirm[0, index2];
+      this.ConfirmShopList[swapIndex] = this.ConfirmShopList[currentIndex];
+      this.ConfirmShopList[currentIndex] = shopConfirmData;
+      this.DgvConfirm.CurrentCell = this.DgvConfirm[0, swapIndex];
     }
 
     private void btnDown_Click(object sender, EventArgs e)
     {
       if (this.DgvConfirm.CurrentRow == null)
         return;
-      int index1 = this.DgvConfirm.CurrentRow.Index;
-      if (index1 >= this.DgvConfirm.Rows.Count - 1)
+      int currentIndex = this.DgvConfirm.CurrentRow.Index;
+      if (currentIndex >= this.DgvConfirm.Rows.Count - 1)
         return;
-      int index2 = index1 + 1;
-      FrmUnFreezeShop.UnFreezeShopConfirmData shopConfirmData = this.ConfirmShopList[index2];
-      this.ConfirmShopList[index2] = this.ConfirmShopList[index1];
-      this.ConfirmShopList[index1] = shopConfirmData;
-      this.DgvConfirm.CurrentCell = this.DgvConfirm[0, index2];
+      int swapIndex = currentIndex + 1;
+      UnFreezeShopConfirmData shopConfirmData = this.ConfirmShopList[swapIndex];
+      this.ConfirmShopList[swapIndex] = this.ConfirmShopList[currentIndex];
+      this.ConfirmShopList[currentIndex] = shopConfirmData;
+      this.DgvConfirm.CurrentCell = this.DgvConfirm[0, swapIndex];
     }
 
     private void DgvShopList_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -272,7 +272,7 @@ namespace TelvaLio
       if (e.RowIndex < 0 || e.ColumnIndex != 0)
         return;
       // The grid is read-only, so the Chk checkbox in column 0 is toggled here by hand.
-      this.DgvShopList[0, e.RowIndex].Value = (object) !(bool) this.DgvShopList[0, e.RowIndex].Value;
+      this.DgvShopList[0, e.RowIndex].Value = !(bool) this.DgvShopList[0, e.RowIndex].Value;
     }
 
     protected override void Dispose(bool disposing)
@@ -406,19 +406,19 @@ namespace TelvaLio
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(942, 450);
-      this.Controls.Add((Control) this.btnDown);
-      this.Controls.Add((Control) this.btnUp);
-      this.Controls.Add((Control) this.btnClear);
-      this.Controls.Add((Control) this.label2);
-      this.Controls.Add((Control) this.lblCustomerName);
-      this.Controls.Add((Control) this.lblBelmeniaId);
-      this.Controls.Add((Control) this.label1);
-      this.Controls.Add((Control) this.btnCommit);
-      this.Controls.Add((Control) this.DgvConfirm);
-      this.Controls.Add((Control) this.btnSearch);
-      this.Controls.Add((Control) this.txtSearch);
-      this.Controls.Add((Control) this.btnConfirm);
-      this.Controls.Add((Control) this.DgvShopList);
+      this.Controls.Add(this.btnDown);
+      this.Controls.Add(this.btnUp);
+      this.Controls.Add(this.btnClear);
+      this.Controls.Add(this.label2);
+      this.Controls.Add(this.lblCustomerName);
+      this.Controls.Add(this.lblBelmeniaId);
+      this.Controls.Add(this.label1);
+      this.Controls.Add(this.btnCommit);
+      this.Controls.Add(this.DgvConfirm);
+      this.Controls.Add(this.btnSearch);
+      this.Controls.Add(this.txtSearch);
+      this.Controls.Add(this.btnConfirm);
+      this.Controls.Add(this.DgvShopList);
       this.MaximumSize = new Size(958, 3000);
       this.MinimumSize = new Size(958, 489);
       this.Name = nameof (FrmUnFreezeShop);
