@@ -162,11 +162,10 @@ namespace TelvaLio
                 // The source shop row is given the target's ID and name and saved with an update,
                 // not an insert. The target shop row must already exist, as the form's note asks.
                 // Every other field is taken from the source.
-                ShopMasterEntity EditShop = ShopData;
-                EditShop.ShopID = iId;
-                EditShop.ShopName = lblDstShopName.Text;
-                EditShop.UpdateDate = dtmTime;
-                PhpAccess.UpdateShopMaster(EditShop);
+                ShopData.ShopID = iId;
+                ShopData.ShopName = lblDstShopName.Text;
+                ShopData.UpdateDate = dtmTime;
+                PhpAccess.UpdateShopMaster(ShopData);
 
                 //---------------------------------------------------------------
                 //テーマ設定コピー
@@ -176,11 +175,10 @@ namespace TelvaLio
                 {
                     // Each record fetched for the source is re-keyed to the target shop and
                     // stamped before insert. The same pattern repeats for every section below.
-                    ShopThemeEntity EditTheme = ThemeData;
-                    EditTheme.ShopID = iId;
-                    EditTheme.RegistDate = dtmTime;
-                    EditTheme.UpdateDate = dtmTime;
-                    PhpAccess.InsertShopTheme(EditTheme);
+                    ThemeData.ShopID = iId;
+                    ThemeData.RegistDate = dtmTime;
+                    ThemeData.UpdateDate = dtmTime;
+                    PhpAccess.InsertShopTheme(ThemeData);
                 }
 
                 //---------------------------------------------------------------
@@ -189,11 +187,10 @@ namespace TelvaLio
                 List<PageViewEntity> PageView = PhpAccess.SelectPageView(SrcShopId);
                 foreach (PageViewEntity PageDatas in PageView)
                 {
-                    PageViewEntity EditPageView = PageDatas;
-                    EditPageView.ShopID = iId;
-                    EditPageView.RegistDate = dtmTime;
-                    EditPageView.UpdateDate = dtmTime;
-                    PhpAccess.InsertPageView(EditPageView);
+                    PageDatas.ShopID = iId;
+                    PageDatas.RegistDate = dtmTime;
+                    PageDatas.UpdateDate = dtmTime;
+                    PhpAccess.InsertPageView(PageDatas);
                 }
 
                 //---------------------------------------------------------------
@@ -202,24 +199,22 @@ namespace TelvaLio
 
                 PhpAccess.DeleteTimeRankState(iId);
                 TimeRankStateEntity TimeRank = PhpAccess.SelectTimeRankState(SrcShopId, "1");
-                TimeRankStateEntity EditTimeRank = TimeRank;
-                EditTimeRank.ShopID = iId;
-                EditTimeRank.RegistDate = dtmTime;
-                EditTimeRank.UpdateDate = dtmTime;
-                PhpAccess.InsertTimeRankState(EditTimeRank);
+                TimeRank.ShopID = iId;
+                TimeRank.RegistDate = dtmTime;
+                TimeRank.UpdateDate = dtmTime;
+                PhpAccess.InsertTimeRankState(TimeRank);
 
                 //更新回数
-                foreach (ContentMasterEntity EtRecord in ContEntitys)
+                foreach (ContentMasterEntity Content in ContEntitys)
                 {
                     // Update counts are copied once per content master row, keyed by that row's
                     // ContentID.
-                    UpdateCountEntity Update = PhpAccess.SelectUpdateCount(SrcShopId, EtRecord.ContentID);
-                    UpdateCountEntity EditUpdate = Update;
-                    EditUpdate.ShopID = iId;
-                    EditUpdate.ContentID = EtRecord.ContentID;
-                    EditUpdate.RegistDate = dtmTime;
-                    EditUpdate.UpdateDate = dtmTime;
-                    PhpAccess.InsertUpdateCount(EditUpdate);
+                    UpdateCountEntity Update = PhpAccess.SelectUpdateCount(SrcShopId, Content.ContentID);
+                    Update.ShopID = iId;
+                    Update.ContentID = Content.ContentID;
+                    Update.RegistDate = dtmTime;
+                    Update.UpdateDate = dtmTime;
+                    PhpAccess.InsertUpdateCount(Update);
                 }
 
                 //---------------------------------------------------------------
@@ -228,15 +223,14 @@ namespace TelvaLio
                 List<HitosaraOshiraseboardEntity> HitosaraOshiraseboards = PhpAccess.SelectHitosaraOshiraseboard(SrcShopId);
                 foreach (HitosaraOshiraseboardEntity Hto in HitosaraOshiraseboards)
                 {
-                    HitosaraOshiraseboardEntity EditHto = Hto;
-                    EditHto.ShopID = iId;
-                    EditHto.RegistDate = dtmTime;
-                    EditHto.UpdateDate = dtmTime;
+                    Hto.ShopID = iId;
+                    Hto.RegistDate = dtmTime;
+                    Hto.UpdateDate = dtmTime;
                     // Start and end dates earlier than CommonDefine.NullDate are raised to
                     // NullDate before insert. Later dates pass unchanged.
-                    EditHto.HitosaraOshiraseboardStartDate = EditHto.HitosaraOshiraseboardStartDate < CommonDefine.NullDate ? CommonDefine.NullDate : EditHto.HitosaraOshiraseboardStartDate;
-                    EditHto.HitosaraOshiraseboardEndDate = EditHto.HitosaraOshiraseboardEndDate < CommonDefine.NullDate ? CommonDefine.NullDate : EditHto.HitosaraOshiraseboardEndDate;
-                    PhpAccess.InsertHitosaraOshiraseboard(EditHto);
+                    Hto.HitosaraOshiraseboardStartDate = Hto.HitosaraOshiraseboardStartDate < CommonDefine.NullDate ? CommonDefine.NullDate : Hto.HitosaraOshiraseboardStartDate;
+                    Hto.HitosaraOshiraseboardEndDate = Hto.HitosaraOshiraseboardEndDate < CommonDefine.NullDate ? CommonDefine.NullDate : Hto.HitosaraOshiraseboardEndDate;
+                    PhpAccess.InsertHitosaraOshiraseboard(Hto);
                 }
 
                 //---------------------------------------------------------------
@@ -245,11 +239,10 @@ namespace TelvaLio
                 List<HotpepperMessageEntity> HotpepperMessages = PhpAccess.SelectHotpepperMessage(SrcShopId);
                 foreach (HotpepperMessageEntity Hpm in HotpepperMessages)
                 {
-                    HotpepperMessageEntity Edit = Hpm;
-                    Edit.ShopID = iId;
-                    Edit.RegistDate = dtmTime;
-                    Edit.UpdateDate = dtmTime;
-                    PhpAccess.InsertHotpepperMessage(Edit);
+                    Hpm.ShopID = iId;
+                    Hpm.RegistDate = dtmTime;
+                    Hpm.UpdateDate = dtmTime;
+                    PhpAccess.InsertHotpepperMessage(Hpm);
                 }
 
                 //---------------------------------------------------------------
@@ -258,11 +251,10 @@ namespace TelvaLio
                 List<KuusekiEntity> EKuuseki = PhpAccess.SelectKuuseki(SrcShopId);
                 foreach (KuusekiEntity KuuData in EKuuseki)
                 {
-                    KuusekiEntity EditKuusekiEntity = KuuData;
-                    EditKuusekiEntity.ShopID = iId;
-                    EditKuusekiEntity.RegistDate = dtmTime;
-                    EditKuusekiEntity.UpdateDate = dtmTime;
-                    PhpAccess.InsertKuuseki(EditKuusekiEntity);
+                    KuuData.ShopID = iId;
+                    KuuData.RegistDate = dtmTime;
+                    KuuData.UpdateDate = dtmTime;
+                    PhpAccess.InsertKuuseki(KuuData);
                 }
 
                 //---------------------------------------------------------------
@@ -271,13 +263,12 @@ namespace TelvaLio
                 List<SaishinEntity> ESaishin = PhpAccess.SelectSaishin(SrcShopId);
                 foreach (SaishinEntity SaiData in ESaishin)
                 {
-                    SaishinEntity EditSaishinEntity = SaiData;
-                    EditSaishinEntity.ShopID = iId;
-                    EditSaishinEntity.RegistDate = dtmTime;
-                    EditSaishinEntity.UpdateDate = dtmTime;
-                    EditSaishinEntity.StartDate = EditSaishinEntity.StartDate < CommonDefine.NullDate ? CommonDefine.NullDate : EditSaishinEntity.StartDate;
-                    EditSaishinEntity.EndDate = EditSaishinEntity.EndDate < CommonDefine.NullDate ? CommonDefine.NullDate : EditSaishinEntity.EndDate;
-                    PhpAccess.InsertSaishin(EditSaishinEntity);
+                    SaiData.ShopID = iId;
+                    SaiData.RegistDate = dtmTime;
+                    SaiData.UpdateDate = dtmTime;
+                    SaiData.StartDate = SaiData.StartDate < CommonDefine.NullDate ? CommonDefine.NullDate : SaiData.StartDate;
+                    SaiData.EndDate = SaiData.EndDate < CommonDefine.NullDate ? CommonDefine.NullDate : SaiData.EndDate;
+                    PhpAccess.InsertSaishin(SaiData);
                 }
 
                 //---------------------------------------------------------------
@@ -286,11 +277,10 @@ namespace TelvaLio
                 List<TokusyuEntity> ETokushu = PhpAccess.SelectTokusyu(SrcShopId);
                 foreach (TokusyuEntity TokData in ETokushu)
                 {
-                    TokusyuEntity EditTokushuEntity = TokData;
-                    EditTokushuEntity.ShopID = iId;
-                    EditTokushuEntity.RegistDate = dtmTime;
-                    EditTokushuEntity.UpdateDate = dtmTime;
-                    PhpAccess.InsertTokusyu(EditTokushuEntity);
+                    TokData.ShopID = iId;
+                    TokData.RegistDate = dtmTime;
+                    TokData.UpdateDate = dtmTime;
+                    PhpAccess.InsertTokusyu(TokData);
                 }
 
                 //---------------------------------------------------------------
@@ -299,46 +289,43 @@ namespace TelvaLio
                 List<TopicsEntity> ESTopics = PhpAccess.SelectTopics(SrcShopId);
                 foreach (TopicsEntity TopData in ESTopics)
                 {
-                    TopicsEntity EditTopicsEntity = TopData;
-                    EditTopicsEntity.ShopID = iId;
-                    EditTopicsEntity.RegistDate = dtmTime;
-                    EditTopicsEntity.UpdateDate = dtmTime;
-                    PhpAccess.InsertTopics(EditTopicsEntity);
+                    TopData.ShopID = iId;
+                    TopData.RegistDate = dtmTime;
+                    TopData.UpdateDate = dtmTime;
+                    PhpAccess.InsertTopics(TopData);
                 }
 
                 //---------------------------------------------------------------
                 //タイムランクタイマー
                 //---------------------------------------------------------------
-                List<TimeRankTimerEntity> ESTin = PhpAccess.SelectTimeRankTimer(SrcShopId);
-                foreach (TimeRankTimerEntity TaiRak in ESTin)
+                List<TimeRankTimerEntity> ETimeRankTimer = PhpAccess.SelectTimeRankTimer(SrcShopId);
+                foreach (TimeRankTimerEntity TimeRankTimer in ETimeRankTimer)
                 {
-                    TimeRankTimerEntity EditTimeRak = TaiRak;
-                    EditTimeRak.ShopID = iId;
-                    EditTimeRak.RegistDate = dtmTime;
-                    EditTimeRak.UpdateDate = dtmTime;
-                    PhpAccess.InsertTimeRankTimer(EditTimeRak);
+                    TimeRankTimer.ShopID = iId;
+                    TimeRankTimer.RegistDate = dtmTime;
+                    TimeRankTimer.UpdateDate = dtmTime;
+                    PhpAccess.InsertTimeRankTimer(TimeRankTimer);
                 }
 
                 //---------------------------------------------------------------
                 //タイマーテンプレートセット
                 //---------------------------------------------------------------
-                List<YoubiMasterEntity> ESYou = PhpAccess.FindYoubiMaster();
+                List<YoubiMasterEntity> EYoubi = PhpAccess.FindYoubiMaster();
                 // One template is copied for each pair of content row and youbi row. For example,
                 // 3 content rows and 7 youbi rows mean 21 lookups and 21 inserts.
-                foreach (ContentMasterEntity Conta in ContEntitys)
+                foreach (ContentMasterEntity Content in ContEntitys)
                 {
-                    foreach (YoubiMasterEntity Youb in ESYou)
+                    foreach (YoubiMasterEntity Youbi in EYoubi)
                     {
-                        TimerTemplateEntity Template = PhpAccess.SelectTimerTemplate(SrcShopId, Conta.ContentID, Youb.YoubiID);
-                        TimerTemplateEntity EditTemp = Template;
-                        EditTemp.ShopID = iId;
+                        TimerTemplateEntity Template = PhpAccess.SelectTimerTemplate(SrcShopId, Content.ContentID, Youbi.YoubiID);
+                        Template.ShopID = iId;
                         // ContentID and YoubiID are set from the loop values, not trusted from the
                         // fetched record.
-                        EditTemp.ContentID = Conta.ContentID;
-                        EditTemp.YoubiID = Youb.YoubiID;
-                        EditTemp.RegistDate = dtmTime;
-                        EditTemp.UpdateDate = dtmTime;
-                        PhpAccess.InsertTimerTemplate(EditTemp);
+                        Template.ContentID = Content.ContentID;
+                        Template.YoubiID = Youbi.YoubiID;
+                        Template.RegistDate = dtmTime;
+                        Template.UpdateDate = dtmTime;
+                        PhpAccess.InsertTimerTemplate(Template);
                     }
                 }
 
@@ -353,12 +340,11 @@ namespace TelvaLio
                     ETime = PhpAccess.SelectTimer(SrcShopId, Content.ContentID);
                     foreach (TimerEntity TimeData in ETime)
                     {
-                        TimerEntity EditTimer = TimeData;
-                        EditTimer.ShopID = iId;
-                        EditTimer.ContentID = Content.ContentID;
-                        EditTimer.RegistDate = dtmTime;
-                        EditTimer.UpdateDate = dtmTime;
-                        PhpAccess.InsertTimer(EditTimer);
+                        TimeData.ShopID = iId;
+                        TimeData.ContentID = Content.ContentID;
+                        TimeData.RegistDate = dtmTime;
+                        TimeData.UpdateDate = dtmTime;
+                        PhpAccess.InsertTimer(TimeData);
                     }
                 }
             }
