@@ -13,11 +13,6 @@ namespace TelvaLio
 {
     public static class Inspection
     {
-        /// <summary>
-        /// Every portal request in this class sends this fixed browser identity string.
-        /// </summary>
-        private const string UserAgent = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1; WOW64; Trident/4.0; GTB6.3; SLCC2; .NET CLR 2.0.50727; .NET CLR 3.5.30729; .NET CLR 3.0.30729; Media Center PC 6.0)";
-
         #region 列挙
         /// <summary>
         /// The keys are passed as content ids to the per-content queries, and each value becomes a
@@ -52,10 +47,9 @@ namespace TelvaLio
         /// </summary>
         public static void GetLog(long prmShopId)
         {
-            long shopId = prmShopId;
             // Shop 123 gives "123_" followed by a yyyyMMdd_HHmmss stamp. Two runs for the same
             // shop land in separate folders unless they start within the same second.
-            string dirName = shopId + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
+            string dirName = prmShopId + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
             // The folder name is appended with no separator, so Define.LogsPath must already end
             // with one.
             string folderPath = Define.LogsPath + dirName;
@@ -539,7 +533,7 @@ namespace TelvaLio
                             if (rstCodeLogin.Contains("0"))
                             {
                                 //特集TOPを取得
-                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/top/index.php", UserAgent, baitaiUrl);
+                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/top/index.php", Define.UserAgent, baitaiUrl);
                                 logFilePath = logPagesPath + @"\ぐるなび特集TOP.html";
                                 Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
@@ -557,9 +551,7 @@ namespace TelvaLio
                                     Match tmpM = reg.Match(resultHtml);
                                     if (tmpM.Success)
                                     {
-                                        int tmpRestCnt = 0;
-                                        int.TryParse(tmpM.Groups[1].Value, out tmpRestCnt);
-                                        restCnt = tmpRestCnt;
+                                        int.TryParse(tmpM.Groups[1].Value, out restCnt);
                                     }
                                     if (restCnt > 0)
                                         isTopicsRegistPage = true;
@@ -571,14 +563,14 @@ namespace TelvaLio
                                     Thread.Sleep(1000);
 
                                     //特集記入画面取得  
-                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/topics/topics_edit.php", UserAgent, baitaiUrl + "SP/ShopAdmin/top/index.php");
+                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/topics/topics_edit.php", Define.UserAgent, baitaiUrl + "SP/ShopAdmin/top/index.php");
                                     logFilePath = logPagesPath + @"\ぐるなびTOPICS.html";
                                     Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
                                     Thread.Sleep(1000);
 
                                     //一覧ページ取得
-                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php", UserAgent, baitaiUrl + "SP/ShopAdmin/top/index.php");
+                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php", Define.UserAgent, baitaiUrl + "SP/ShopAdmin/top/index.php");
                                     logFilePath = logPagesPath + @"\ぐるなび特集一覧.html";
                                     Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
@@ -596,7 +588,7 @@ namespace TelvaLio
                                         nvc.Set("mode", "edit");
                                         nvc.Set("post_token", CustomRegex.GetText(resultHtml, "post_token"));
 
-                                        resultHtml = cwc.UploadFileAndData(baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php", nvc, cwc.Encoding, UserAgent, baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php");
+                                        resultHtml = cwc.UploadFileAndData(baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php", nvc, cwc.Encoding, Define.UserAgent, baitaiUrl + "SP/ShopAdmin/boxEdit/standard_box.php");
                                         logFilePath = logPagesPath + @"\ぐるなび特集" + i.ToString() + "番.html";
                                         Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
@@ -605,7 +597,7 @@ namespace TelvaLio
                                 }
 
                                 //--最新情報TOPページ--------------------------------------------------------
-                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "rest_edit/latest/?sc_lid=admin_top_lc_wnew", UserAgent, baitaiUrl);
+                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "rest_edit/latest/?sc_lid=admin_top_lc_wnew", Define.UserAgent, baitaiUrl);
                                 logFilePath = logPagesPath + @"\ぐるなび最新情報TOP.html";
                                 Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
@@ -620,9 +612,7 @@ namespace TelvaLio
                                     Match tmpM = reg.Match(resultHtml);
                                     if (tmpM.Success)
                                     {
-                                        int tmpRestCnt = 0;
-                                        int.TryParse(tmpM.Groups[1].Value, out tmpRestCnt);
-                                        restCnt = tmpRestCnt;
+                                        int.TryParse(tmpM.Groups[1].Value, out restCnt);
                                     }
                                     if (restCnt > 0)
                                         isSaishinRegistPage = true;
@@ -651,12 +641,12 @@ namespace TelvaLio
                                             // ぐるなび最新情報1.html.
                                             Thread.Sleep(1000);
 
-                                            CustomNameValueCollection nvc2 = new CustomNameValueCollection(); ;
+                                            CustomNameValueCollection nvc2 = new CustomNameValueCollection();
                                             nvc2.Set("NEWS_ID", newsIdList[0]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
-                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), UserAgent, baitaiUrl + "rest_edit/latest/");
+                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), Define.UserAgent, baitaiUrl + "rest_edit/latest/");
                                             logFilePath = logPagesPath + @"\ぐるなび最新情報1.html";
                                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                                         }
@@ -664,12 +654,12 @@ namespace TelvaLio
                                         {
                                             Thread.Sleep(1000);
 
-                                            CustomNameValueCollection nvc2 = new CustomNameValueCollection(); ;
+                                            CustomNameValueCollection nvc2 = new CustomNameValueCollection();
                                             nvc2.Set("NEWS_ID", newsIdList[0]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
-                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), UserAgent, baitaiUrl + "rest_edit/latest/");
+                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), Define.UserAgent, baitaiUrl + "rest_edit/latest/");
                                             logFilePath = logPagesPath + @"\ぐるなび最新情報1.html";
                                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
 
@@ -678,12 +668,12 @@ namespace TelvaLio
                                             // Builds a fresh form for the second request. It sends
                                             // the second entry's ID, and the response is saved
                                             // under the "2" file name.
-                                            nvc2 = new CustomNameValueCollection(); ;
+                                            nvc2 = new CustomNameValueCollection();
                                             nvc2.Set("NEWS_ID", newsIdList[1]);
                                             nvc2.Set("form_flg", "edit");
 
                                             //編集画面
-                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), UserAgent, baitaiUrl + "rest_edit/latest/");
+                                            resultHtml = cwc.UploadStringEasy(baitaiUrl + "rest_edit/latest/edit/", nvc2.GetUrlEncodedString(cwc.Encoding), Define.UserAgent, baitaiUrl + "rest_edit/latest/");
                                             logFilePath = logPagesPath + @"\ぐるなび最新情報2.html";
                                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                                         }
@@ -692,14 +682,14 @@ namespace TelvaLio
 
                                     //--今夜の空席情報ページ--------------------------------------------------------
                                     Thread.Sleep(1000);
-                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "ShopAdmin/vacancy/", UserAgent, baitaiUrl);
+                                    resultHtml = cwc.DownloadStringEasy(baitaiUrl + "ShopAdmin/vacancy/", Define.UserAgent, baitaiUrl);
                                     // If the admin URL does not return the vacancy page, the
                                     // public vacancy address is fetched instead. Whichever page
                                     // came back last is saved.
                                     if (!resultHtml.Contains(">今夜の空席情報<"))
                                     {
                                         Thread.Sleep(1000);
-                                        resultHtml = cwc.DownloadStringEasy("https://novice.gnavi.co.jp/c/vacancy/", UserAgent);
+                                        resultHtml = cwc.DownloadStringEasy("https://novice.gnavi.co.jp/c/vacancy/", Define.UserAgent);
                                     }
                                     logFilePath = logPagesPath + @"\ぐるなび空席情報.html";
                                     Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
@@ -740,7 +730,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //空席TOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "owner_vacancy/top", UserAgent);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "owner_vacancy/top", Define.UserAgent);
                             logFilePath = logPagesPath + @"\食べログ空席情報.html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
@@ -775,7 +765,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //メッセージTOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "CLP/ctw010/doDbTimeline", UserAgent, baitaiUrl);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "CLP/ctw010/doDbTimeline", Define.UserAgent, baitaiUrl);
                             logFilePath = logPagesPath + @"\HotPepperお店からのメッセージ.html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
@@ -810,7 +800,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //お知らせボードTOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "?action_owner_informationBoard_index=true", UserAgent, baitaiUrl);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "?action_owner_informationBoard_index=true", Define.UserAgent, baitaiUrl);
                             logFilePath = logPagesPath + @"\ヒトサラお知らせボードトップ.html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
@@ -868,7 +858,7 @@ namespace TelvaLio
                             if (rstCodeLogin.Contains("0"))
                             {
                                 //お知らせTOPを取得
-                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "Pro/info_history/", UserAgent, baitaiUrl);
+                                resultHtml = cwc.DownloadStringEasy(baitaiUrl + "Pro/info_history/", Define.UserAgent, baitaiUrl);
                                 logFilePath = logPagesPath + @"\ぐるなび(お知らせ)_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html";
                                 Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                             }
@@ -903,7 +893,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //お知らせTOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "owner_rst/top", UserAgent);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "owner_rst/top", Define.UserAgent);
                             logFilePath = logPagesPath + @"\食べログ(お知らせ)_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
@@ -941,7 +931,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //メッセージTOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "CLN/topMenu/", UserAgent, baitaiUrl);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl + "CLN/topMenu/", Define.UserAgent, baitaiUrl);
 
                             //「システムからのお知らせ」ページのリンクを取得
                             var reg = new Regex(@"システムからのお知らせ</h2>.*?href=""(?<1>.+?)"".*?>過去のお知らせ", RegexOptions.Singleline);
@@ -949,7 +939,7 @@ namespace TelvaLio
                             if (tmpM.Success)
                             {
                                 //お知らせ取得
-                                resultHtml = cwc.DownloadStringEasy(tmpM.Groups[1].Value, UserAgent, baitaiUrl);
+                                resultHtml = cwc.DownloadStringEasy(tmpM.Groups[1].Value, Define.UserAgent, baitaiUrl);
                                 logFilePath = logPagesPath + @"\HotPepper(お知らせ)_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html";
                                 Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                             }
@@ -990,7 +980,7 @@ namespace TelvaLio
                         if (rstCodeLogin.Contains("0"))
                         {
                             //お知らせTOPを取得
-                            resultHtml = cwc.DownloadStringEasy(baitaiUrl, UserAgent, baitaiUrl);
+                            resultHtml = cwc.DownloadStringEasy(baitaiUrl, Define.UserAgent, baitaiUrl);
                             logFilePath = logPagesPath + @"\ヒトサラ(お知らせ)_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html";
                             Inspection.WriteHtmlFile(logFilePath, resultHtml, cwc.Encoding);
                         }
