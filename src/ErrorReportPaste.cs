@@ -22,7 +22,7 @@ namespace TelvaLio
         private ComboBox cmbTantou;
         private DataGridView dgvDataList;
         private DataGridViewTextBoxColumn txtBelmeniaId;
-        private DataGridViewTextBoxColumn txtDairitenName;
+        private DataGridViewTextBoxColumn txtCustomerName;
         private DataGridViewTextBoxColumn txtShop;
         private DataGridViewTextBoxColumn txtBaitai;
         private DataGridViewTextBoxColumn txtContents;
@@ -75,10 +75,10 @@ namespace TelvaLio
             this.cmbTantou.DataSource = dtTantou;
             // Holds the last chosen sender name. Empty, or a name no longer in the list, falls back
             // to the first entry, which needs at least one person in the list.
-            string buff = BelmeniaReference.FileAccess.ReadFile(Define.TantouSavePath);
-            if(buff != "" && this.tantouList.Exists(x => x.RealName == buff))
+            string savedTantou = BelmeniaReference.FileAccess.ReadFile(Define.TantouSavePath);
+            if(savedTantou != "" && this.tantouList.Exists(x => x.RealName == savedTantou))
             {
-                this.cmbTantou.SelectedValue = buff;
+                this.cmbTantou.SelectedValue = savedTantou;
             }
             else
             {
@@ -125,24 +125,24 @@ namespace TelvaLio
                 List<string> custList = new List<string>();
                 string custName = match.Groups[1].Value;
                 string belmeniaId = match.Groups[3].Value;
-                string roop1targettxt = match.Groups[2].Value;
+                string customerBlockText = match.Groups[2].Value;
                 System.Text.RegularExpressions.Regex r1
                     = new System.Text.RegularExpressions.Regex(
                     @"●(?<1>.*?)　様\n(?<2>.*?)\n\n\n", options);
                 System.Text.RegularExpressions.MatchCollection mc1
-                    = r1.Matches(roop1targettxt);
+                    = r1.Matches(customerBlockText);
                 foreach (System.Text.RegularExpressions.Match match1 in mc1)
                 {
                     string shopName = match1.Groups[1].Value;
                     // The shop match consumed the "\n\n\n" terminator, so "\n\n" is put back;
                     // without it the last 【…】 item of each shop would not match r2.
-                    string roop2target = match1.Groups[2].Value + "\n\n";
+                    string shopBlockText = match1.Groups[2].Value + "\n\n";
 
                     System.Text.RegularExpressions.Regex r2
                         = new System.Text.RegularExpressions.Regex(
                         @"【(?<1>.*?)】\n(?<2>.*?)\n\n", options);
                     System.Text.RegularExpressions.MatchCollection mc2
-                        = r2.Matches(roop2target);
+                        = r2.Matches(shopBlockText);
                     foreach (System.Text.RegularExpressions.Match match2 in mc2)
                     {
                         string baitaiText = match2.Groups[1].Value;
@@ -163,17 +163,17 @@ namespace TelvaLio
                             dgvDataList.Rows[idx].Cells[1].Value = custName;
                             custList.Add(custName);
                         }
-                        string buffText = GetErrorTitle(errorMessText);
+                        string errorTitle = GetErrorTitle(errorMessText);
                         dgvDataList.Rows[idx].Cells[2].Value = shopName;
                         dgvDataList.Rows[idx].Cells[3].Value = baitaiName;
                         dgvDataList.Rows[idx].Cells[4].Value = ContentName;
-                        dgvDataList.Rows[idx].Cells[5].Value = buffText;
+                        dgvDataList.Rows[idx].Cells[5].Value = errorTitle;
                         // Column 7 must hold a bool because the click handler unboxes it to
                         // toggle.
                         dgvDataList.Rows[idx].Cells[7].Value = false;
                         // An empty title means the message matched nothing in
                         // CommonDefine.MessageList. Such rows are grayed and get no mail button.
-                        if(buffText == "")
+                        if(errorTitle == "")
                         {
                             dgvDataList.Rows[idx].DefaultCellStyle.BackColor = Color.LightGray;
                         }
@@ -302,10 +302,9 @@ namespace TelvaLio
                 CustomerMasterEntity cInfo = null;
                 // CustomerDic is keyed by ID, so this lookup uses column 0, as the mail check above
                 // does.
-                string belmeniaId = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
-                if (this.CustomerDic.ContainsKey(belmeniaId))
+                if (this.CustomerDic.ContainsKey(custId))
                 {
-                    cInfo = CustomerDic[belmeniaId];
+                    cInfo = CustomerDic[custId];
                 }
 
                 if (cInfo == null)
@@ -371,7 +370,6 @@ namespace TelvaLio
 
         private void DgvDataList_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
-            DataGridView senderInfo = (DataGridView)sender;
             e.ContextMenuStrip = CmsRightClick;
         }
 
@@ -664,7 +662,7 @@ namespace TelvaLio
             this.SmiJumpToHotPepper = new System.Windows.Forms.ToolStripMenuItem();
             this.SmiJumpToHitosara = new System.Windows.Forms.ToolStripMenuItem();
             this.txtBelmeniaId = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.txtDairitenName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.txtCustomerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.txtShop = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.txtBaitai = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.txtContents = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -729,7 +727,7 @@ namespace TelvaLio
             this.dgvDataList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvDataList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.txtBelmeniaId,
-            this.txtDairitenName,
+            this.txtCustomerName,
             this.txtShop,
             this.txtBaitai,
             this.txtContents,
@@ -802,13 +800,13 @@ namespace TelvaLio
             this.txtBelmeniaId.Name = "txtBelmeniaId";
             this.txtBelmeniaId.ReadOnly = true;
             // 
-            // txtDairitenName
+            // txtCustomerName
             // 
-            this.txtDairitenName.HeaderText = "代理店";
-            this.txtDairitenName.Name = "txtDairitenName";
-            this.txtDairitenName.ReadOnly = true;
-            this.txtDairitenName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.txtDairitenName.Width = 200;
+            this.txtCustomerName.HeaderText = "代理店";
+            this.txtCustomerName.Name = "txtCustomerName";
+            this.txtCustomerName.ReadOnly = true;
+            this.txtCustomerName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.txtCustomerName.Width = 200;
             // 
             // txtShop
             // 

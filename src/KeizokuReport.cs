@@ -28,7 +28,7 @@ namespace TelvaLio
 
 		private DataGridViewTextBoxColumn txtBelmeniaId;
 
-		private DataGridViewTextBoxColumn txtDairitenName;
+		private DataGridViewTextBoxColumn txtCustomerName;
 
 		private DataGridViewTextBoxColumn txtTantouName;
 
@@ -141,10 +141,9 @@ namespace TelvaLio
 				}
 			}
 			CustomerMasterEntity customerMasterEntity = null;
-			string key = this.dgvDataList.Rows[e.RowIndex].Cells[0].Value.ToString();
-			if (this.CustomerDic.ContainsKey(key))
+			if (this.CustomerDic.ContainsKey(customerId))
 			{
-				customerMasterEntity = this.CustomerDic[key];
+				customerMasterEntity = this.CustomerDic[customerId];
 			}
 			if (customerMasterEntity == null)
 			{
@@ -180,7 +179,7 @@ namespace TelvaLio
 			this.cmbTantou = new System.Windows.Forms.ComboBox();
 			this.dgvDataList = new System.Windows.Forms.DataGridView();
 			this.txtBelmeniaId = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.txtDairitenName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.txtCustomerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.txtTantouName = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.kakuninDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.OtameshiEndDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -208,7 +207,7 @@ namespace TelvaLio
 			this.dgvDataList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[7]
 			{
 				this.txtBelmeniaId,
-				this.txtDairitenName,
+				this.txtCustomerName,
 				this.txtTantouName,
 				this.kakuninDate,
 				this.OtameshiEndDate,
@@ -228,11 +227,11 @@ namespace TelvaLio
 			this.txtBelmeniaId.HeaderText = "ID";
 			this.txtBelmeniaId.Name = "txtBelmeniaId";
 			this.txtBelmeniaId.ReadOnly = true;
-			this.txtDairitenName.HeaderText = "契約者";
-			this.txtDairitenName.Name = "txtDairitenName";
-			this.txtDairitenName.ReadOnly = true;
-			this.txtDairitenName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-			this.txtDairitenName.Width = 200;
+			this.txtCustomerName.HeaderText = "契約者";
+			this.txtCustomerName.Name = "txtCustomerName";
+			this.txtCustomerName.ReadOnly = true;
+			this.txtCustomerName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+			this.txtCustomerName.Width = 200;
 			this.txtTantouName.HeaderText = "担当者";
 			this.txtTantouName.Name = "txtTantouName";
 			this.txtTantouName.ReadOnly = true;
