@@ -81,8 +81,6 @@ namespace TelvaLio
         {
             PicLoading.Visible = false;
 
-            shopListDt = new DataTable();
-
             // No：1、
             // 店舗名
             // ぐるなびログインID、ぐるなびログインパス、
@@ -267,9 +265,6 @@ namespace TelvaLio
         private void ChangeCellColor()
         {
 
-            // i advances with the foreach, so it equals the row index of dgvr.
-            int i = 0;
-
             foreach (DataGridViewRow dgvr in DgvShopList.Rows)
             {
 
@@ -277,20 +272,18 @@ namespace TelvaLio
                 // password lost its prefix lose their old colour.
                 dgvr.DefaultCellStyle.BackColor = Color.White;
 
-                string s = dgvr.Cells["BelmeniaPass"].Value.ToString();
+                string belmeniaPass = dgvr.Cells["BelmeniaPass"].Value.ToString();
 
                 // A Belmenia password starting with "@" greys the row lightly and one starting with
                 // "!" greys it darker.
-                if (s.StartsWith("@"))
+                if (belmeniaPass.StartsWith("@"))
                 {
-                    DgvShopList.Rows[i].DefaultCellStyle.BackColor = Color.LightGray;
+                    dgvr.DefaultCellStyle.BackColor = Color.LightGray;
                 }
-                else if (s.StartsWith("!"))
+                else if (belmeniaPass.StartsWith("!"))
                 {
-                    DgvShopList.Rows[i].DefaultCellStyle.BackColor = Color.Gray;
+                    dgvr.DefaultCellStyle.BackColor = Color.Gray;
                 }
-
-                i++;
             }
         }
         #endregion
@@ -402,8 +395,6 @@ namespace TelvaLio
 
         private void DgvShopList_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
-            DataGridView dgv = (DataGridView)sender;
-
             e.ContextMenuStrip = CmsRightClick;
         }
 
@@ -663,8 +654,7 @@ namespace TelvaLio
             long shopId = (long)DgvShopList.Rows[rowIndex].Cells["No"].Value;
             PicLoading.BringToFront();
             PicLoading.Visible = true;
-            System.Threading.Tasks.Task task
-                    = System.Threading.Tasks.Task
+            System.Threading.Tasks.Task
                     .Factory.StartNew(() =>
                     {
 
