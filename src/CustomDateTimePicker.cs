@@ -93,6 +93,7 @@ namespace TelvaLio
             // Any value change switches the display back from "-" to the date.
             dtp.CustomFormat = "yyyy/MM/dd";
         }
+        #endregion
 
         /// <summary>
         /// Dispose
@@ -126,4 +127,3 @@ namespace TelvaLio
         }
     }
 }
-#endregion
