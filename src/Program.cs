@@ -55,11 +55,11 @@ namespace TelvaLio
         /// </summary>
         public static void MyHandler(Object sender, UnhandledExceptionEventArgs args)
         {
-            var exceptionMessage = (Exception)args.ExceptionObject;
-            MessageBox.Show("MyHandler caught : " + exceptionMessage.Message + "\r\n" + exceptionMessage.StackTrace + "\r\n" + exceptionMessage.Source + "\r\n" + exceptionMessage.TargetSite);
-            if (exceptionMessage.InnerException != null)
+            var exception = (Exception)args.ExceptionObject;
+            MessageBox.Show("MyHandler caught : " + exception.Message + "\r\n" + exception.StackTrace + "\r\n" + exception.Source + "\r\n" + exception.TargetSite);
+            if (exception.InnerException != null)
             {
-                MessageBox.Show("\r\nMyHandler caught : " + exceptionMessage.InnerException.Message + "\r\n" + exceptionMessage.InnerException.StackTrace + "\r\n" + exceptionMessage.InnerException.Source + "\r\n" + exceptionMessage.InnerException.TargetSite);
+                MessageBox.Show("\r\nMyHandler caught : " + exception.InnerException.Message + "\r\n" + exception.InnerException.StackTrace + "\r\n" + exception.InnerException.Source + "\r\n" + exception.InnerException.TargetSite);
             }
         }
 
