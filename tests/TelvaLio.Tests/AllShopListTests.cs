@@ -10,7 +10,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Jobs 5 to 7: the all-shops list opened from the main window, its search, the jump to a
+    /// The all-shops list opened from the main window, its search, the jump to a
     /// customer and the portal entries of its right-click menu.
     /// </summary>
     public class AllShopListTests : TestBase

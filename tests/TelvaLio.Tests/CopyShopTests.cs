@@ -8,7 +8,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Job 10: copying shop 101 onto shop 102.
+    /// Copying shop 101 onto shop 102.
     /// </summary>
     public class CopyShopTests : TestBase
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Job 15: the date picker shows "-" until a date is set.
+    /// The date picker shows "-" until a date is set.
     /// </summary>
     public class CustomDateTimePickerTests : TestBase
     {

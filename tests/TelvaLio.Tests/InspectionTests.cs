@@ -13,7 +13,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Jobs 8 and 9: the investigation log and the notices, with the four portals' base URLs
+    /// The investigation log and the notices, with the four portals' base URLs
     /// pointed at a loopback listener that answers every page with its own address.
     /// </summary>
     public class InspectionTests : TestBase

@@ -9,7 +9,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Jobs 1 to 4: the start, the start after an update, the exception handler, the browser setting.
+    /// The start, the start after an update, the exception handler, the browser setting.
     /// </summary>
     public class MainTests : TestBase
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Jobs 12 to 14: the continuation report, the error report and the mails they open.
+    /// The continuation report, the error report and the mails they open.
     /// </summary>
     public class ReportTests : TestBase
     {

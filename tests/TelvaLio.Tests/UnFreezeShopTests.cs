@@ -7,7 +7,7 @@ using Xunit;
 namespace TelvaLio.Tests
 {
     /// <summary>
-    /// Job 11: the partial unfreeze of holding shops for the main window's current customer.
+    /// The partial unfreeze of holding shops for the main window's current customer.
     /// </summary>
     public class UnFreezeShopTests : TestBase
     {
