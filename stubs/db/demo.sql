@@ -1,4 +1,4 @@
--- Stand-in database (see README.md): the demo data on which every job runs. Loaded after
+-- Stand-in database (see README.md): the demo data that the program and the tests run on. Loaded after
 -- schema.sql by stubs/db/setup.sh --demo, and again by the tests before each test.
 SET NAMES utf8mb4;
 
