@@ -204,7 +204,7 @@ namespace TelvaLio
 			this.dgvDataList.AllowUserToDeleteRows = false;
 			this.dgvDataList.Anchor = (System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom);
 			this.dgvDataList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			this.dgvDataList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[7]
+			this.dgvDataList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[]
 			{
 				this.txtBelmeniaId,
 				this.txtCustomerName,
